@@ -228,10 +228,7 @@ public class GestorLandia : MonoBehaviour
 		Color Color = SuPausa.color;
 		Color.a = 0.5f;
 		SuPausa.color = Color;
-		// ToGleShadow runs after LoadShadow, so its shadow distance and icon color are the ones
-		// left in effect.
 		LoadShadow();
-		ToGleShadow();
 	}
 
 	
@@ -484,13 +481,13 @@ public class GestorLandia : MonoBehaviour
 		
 		int valSombra = PlayerPrefs.GetInt( "Sombras");
 		
-		// Here a stored 1 means shadows on at distance 40. Any other value turns them off and
-		// stores 0.
+		// As LoadShadow reads it, a stored 1 means shadows off: they turn on at distance 40 and 0 is
+		// stored. Any other value turns them off and stores 1.
 		if( valSombra == 1 ){
 			
 			//ON
 			QualitySettings.shadowDistance = 40f;
-			PlayerPrefs.SetInt( "Sombras", 1);
+			PlayerPrefs.SetInt( "Sombras", 0);
 			shadow.color=Color.white;
 			
 		}else{
@@ -500,7 +497,7 @@ public class GestorLandia : MonoBehaviour
 			
 			//OFF
 			QualitySettings.shadowDistance = 0f;
-			PlayerPrefs.SetInt( "Sombras", 0 );
+			PlayerPrefs.SetInt( "Sombras", 1 );
 		}
 	}
 	
@@ -642,7 +639,7 @@ public class GestorLandia : MonoBehaviour
 
 		// The level number is stored as a string. It is raised before GoDale, so the event reports
 		// the new number, for example "7" becomes "8".
-		string Nivel = PlayerPrefs.GetString("LevelGo");
+		string Nivel = PlayerPrefs.GetString("LevelGo", "1");
 		int recuentoLv = Convert.ToInt32(Nivel)+1;
 		PlayerPrefs.SetString("LevelGo" , recuentoLv.ToString());
 		
@@ -789,9 +786,9 @@ public class GestorLandia : MonoBehaviour
 	
 		
 		// Continues starts at 1, so only one coin continue is allowed per run, and the coins must
-		// strictly exceed Costo. For example, 150 coins at cost 100 leave 50 and raise the cost to
-		// 200; with exactly 100 coins the player dies instead.
-		if(Continues < 2  && Monedero.m_cmonedas > Costo){
+		// cover Costo. For example, 150 coins at cost 100 leave 50 and raise the cost to 200; with
+		// exactly 100 coins, 0 are left.
+		if(Continues < 2  && Monedero.m_cmonedas >= Costo){
 			Rvives.SetActive(false);
 			Seguimiento.LesGo();
 			context.text= Language.Get("SAVE") + Costo.ToString();
@@ -967,7 +964,7 @@ public class GestorLandia : MonoBehaviour
 			Everyplay.StartRecording();
 			everCam.SetActive(true);
 			Empezamos();
-		}else{
+		}else if(modo==3){
 			ImagNoPlay.SetActive(true);
 			toRecord.GetComponent<Button>().enabled=false;
 			InsaneBoton.GetComponent<Button>().enabled=false;

@@ -1,0 +1,9 @@
+/// <summary>
+/// Kill counts by enemy type, raised by Basenemy.
+/// </summary>
+public class ContadorDead {
+
+	public static int cuatosCreeps;
+	public static int cuantosLolos;
+	public static int cuantosRapto;
+}
