@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -86,7 +87,7 @@ public static class Escena {
 		ShowResult final = ShowResult.Finished;
 		if(script != null && script.GetType().GetMethod(toque[1], Type.EmptyTypes) != null){
 			Engine.Send(script, toque[1]);
-		}else if(partes[0] == "wait" && float.TryParse(arg, out float segundos)){
+		}else if(partes[0] == "wait" && float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out float segundos)){
 			int fps = Application.targetFrameRate > 0 ? Application.targetFrameRate : 30;
 			for(int i = 0; i < Math.Round(segundos * fps); i++) Engine.Frame(1f / fps);
 		}else if(partes[0] == "spawn"){
