@@ -159,7 +159,7 @@ public class GestorLandia : MonoBehaviour
 
 	public static GestorLandia GetInstance(){
 		if(instance==null){
-			instance = new GestorLandia() ;
+			instance = FindObjectOfType<GestorLandia>() ;
 		}
 		
 		return instance;
@@ -263,6 +263,11 @@ public class GestorLandia : MonoBehaviour
 
 		if(enabled)
 			SetUpRecording();
+	}
+
+	void OnDestroy(){
+		// Start subscribes at every scene load, so the handler goes with the scene.
+		Everyplay.ReadyForRecording -= OnReadyForRecording;
 	}
 	
 	public void ShowCrediW(){
@@ -916,9 +921,6 @@ public class GestorLandia : MonoBehaviour
 				ResetCont();
 				
 				
-				if(Advertisement.IsReady()){
-					Advertisement.Show();
-				}
 				ShowOptions show = new ShowOptions ();
 				// Only a finished video opens the mission. A failure shows the quest notice, and a
 				// skip leaves the menu as it is.

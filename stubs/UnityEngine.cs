@@ -22,6 +22,10 @@ namespace UnityEngine
 		class Rutina { public IEnumerator paso; public float espera; public bool finDeFrame; }
 
 		public static void Load(string escena){
+			foreach(GameObject go in Objects.ToList()){
+				go.destruido = true;
+				if(go.despierto) foreach(MonoBehaviour b in go.Scripts()) Send(b, "OnDestroy");
+			}
 			Objects.Clear();
 			rutinas.Clear();
 			construyendo = true;
@@ -98,7 +102,7 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public bool activeSelf = true;
 		public readonly Transform transform;
-		internal bool despierto;
+		internal bool despierto, destruido;
 		readonly List<Component> componentes = new List<Component>();
 
 		public GameObject(string name){
@@ -147,6 +151,17 @@ namespace UnityEngine
 		public GameObject gameObject;
 		public Transform transform { get { return gameObject.transform; } }
 		public T GetComponent<T>(){ return gameObject.GetComponent<T>(); }
+
+		public static T FindObjectOfType<T>(){
+			return Engine.Objects.Where(o => o.activeSelf).Select(o => o.GetComponent<T>()).FirstOrDefault(c => c != null);
+		}
+
+		/// <summary>As in Unity, a component of an unloaded scene, or one made with new, equals null.</summary>
+		public static bool operator ==(Component a, Component b){ return Vivo(a) || Vivo(b) ? ReferenceEquals(a, b) : true; }
+		public static bool operator !=(Component a, Component b){ return !(a == b); }
+		public override bool Equals(object o){ return ReferenceEquals(this, o); }
+		public override int GetHashCode(){ return base.GetHashCode(); }
+		static bool Vivo(Component c){ return !ReferenceEquals(c, null) && c.gameObject != null && !c.gameObject.destruido; }
 	}
 
 	public class Transform : Component { public Vector3 position; }

@@ -53,6 +53,7 @@ public class CarrerasTests : Escenario
 		for(int nivel = 1; nivel <= 14; nivel++) Hacer("GestorLandia.GoDale");
 		Assert.False(Dijo("Advertisement"));
 		Hacer("ad " + final, "GestorLandia.Misiones");
+		Assert.Single(Salida.ToString().Split('\n'), l => l.StartsWith("Advertisement"));
 		Assert.Equal(abre, Activo("CMision"));
 		Assert.Equal(aviso, Activo("AvisadorQuest"));
 		Assert.Equal(15, GestorLandia.contadorAds);

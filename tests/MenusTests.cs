@@ -97,9 +97,11 @@ public class MenusTests : Escenario
 	[Fact]
 	public void J14_RecargaLaEscenaYSale(){
 		GestorLandia antes = Gestor;
+		Assert.Same(antes, GestorLandia.GetInstance());
 		Monedero.m_cmonedas = 7;
 		Hacer("GestorLandia.StartPvp", "GestorLandia.Reset");
 		Assert.NotSame(antes, Gestor);
+		Assert.Same(Gestor, GestorLandia.GetInstance());
 		Assert.True(Activo("CPlay"));
 		Assert.False(GestorLandia.Jugando);
 		Assert.Equal(7, Monedero.m_cmonedas);
