@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine, UnityEngine.UI, UnityEngine.SceneManagement): only the
 // members that the game's scripts call, plus Engine, the part of Unity that runs a scene: it sends the
-// messages Awake, OnEnable, Start, Update and OnDestroy by name, steps coroutines and moves rigidbodies each frame.
-// Nothing is drawn.
+// messages Awake, OnEnable, Start, Update and OnDestroy by name, steps coroutines and moves rigidbodies
+// each frame. Nothing is drawn.
 using System;
 using System.Collections;
 using System.Collections.Generic;
