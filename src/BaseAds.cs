@@ -52,14 +52,12 @@ public class BaseAds : MonoBehaviour
                 PlayerPrefs.SetInt("Perras", Monedero.m_cmonedas);
                 GestorLandia.comproAds++;
 
-                string NombreEvento2 = "ComproCoin";
-
-                Dictionary<string, object> parameters2 = new Dictionary<string, object>();
+                Dictionary<string, object> parameters = new Dictionary<string, object>();
                 // Reports the running total of finished rewarded ads.
-                parameters2.Add("ComproAds", GestorLandia.comproAds);
+                parameters.Add("ComproAds", GestorLandia.comproAds);
                 
 
-                Analytics.CustomEvent(NombreEvento2, parameters2);
+                Analytics.CustomEvent("ComproCoin", parameters);
 
                 break;
             case ShowResult.Skipped:

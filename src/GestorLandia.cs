@@ -421,12 +421,11 @@ public class GestorLandia : MonoBehaviour
 		StartCoroutine(Capturador());
 		// shareveces is static, so the event carries the number of shares since the app started.
 		shareveces++;
-		const string Shareon = "Share";
 		
 		Dictionary <string, object> parameters = new Dictionary <string, object>();
 		parameters.Add("Shareveces", shareveces);
 		// Send custom event
-		Analytics.CustomEvent(Shareon, parameters);
+		Analytics.CustomEvent("Share", parameters);
 	}
 
 	public void ShowAviso(){
@@ -573,12 +572,11 @@ public class GestorLandia : MonoBehaviour
 		Rvives.SetActive(false);
 		comproAds++;
 		visualo=true;
-		const string Aden = "VeoAnuncioPorQuest";
 		
 		Dictionary <string, object> parameters = new Dictionary <string, object>();
 		parameters.Add("ComproAds", comproAds);
 		// Send custom event
-		Analytics.CustomEvent(Aden, parameters);
+		Analytics.CustomEvent("VeoAnuncioPorQuest", parameters);
 	}
 
 
@@ -649,12 +647,11 @@ public class GestorLandia : MonoBehaviour
 		PlayerPrefs.SetString("LevelGo" , recuentoLv.ToString());
 		
 		GoDale();
-		const string Aden = "NivelCompleto";
 		
 		Dictionary <string, object> parameters = new Dictionary <string, object>();
 		parameters.Add("Nivel", recuentoLv);
 		// Send custom event
-		Analytics.CustomEvent(Aden, parameters);
+		Analytics.CustomEvent("NivelCompleto", parameters);
 	}
 
 	void ResetLv(){
@@ -772,12 +769,11 @@ public class GestorLandia : MonoBehaviour
 				visualo=true;
 				CHud.SetActive(true);
 				
-				const string Aden = "AnunxVida";
 				
 				Dictionary <string, object> parameters = new Dictionary <string, object>();
 				parameters.Add("ComproAds", comproAds);
 				// Send custom event
-				Analytics.CustomEvent(Aden, parameters);
+				Analytics.CustomEvent("AnunxVida", parameters);
 			}
 		};
 
@@ -840,12 +836,11 @@ public class GestorLandia : MonoBehaviour
 			CHudLv.SetActive(true);
 			
 			
-			const string Aden = "AnunxVida";
 			
 			Dictionary <string, object> parameters = new Dictionary <string, object>();
 			parameters.Add("ComproAds", comproAds);
 			// Send custom event
-			Analytics.CustomEvent(Aden, parameters);
+			Analytics.CustomEvent("AnunxVida", parameters);
 			break;
 		case ShowResult.Skipped:
 			Debug.Log("The ad was skipped before reaching the end.");
