@@ -92,7 +92,7 @@ public class Basenemy : MonoBehaviour
             {
                 case "Creep":
 
-                    ContadorDead.cuatosCreeps++;
+                    ContadorDead.cuantosCreeps++;
 
                     if ((Slotx2.hagoQuest) && (Slotx2.TipoMision == 3))
                     {

@@ -3,7 +3,7 @@
 /// </summary>
 public class ContadorDead {
 
-	public static int cuatosCreeps;
+	public static int cuantosCreeps;
 	public static int cuantosLolos;
 	public static int cuantosRapto;
 }

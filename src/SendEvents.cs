@@ -6,7 +6,7 @@ public class SendEvents : MonoBehaviour {
 
 	 string monedas;
 	 string puntosactu;
-	 string pilahora;
+	 string pielahora;
 
 	 string comprados;
 
@@ -15,7 +15,7 @@ public class SendEvents : MonoBehaviour {
 // GetInt yields 0 for a missing key, so a new player is tagged with "0".
 monedas = PlayerPrefs.GetInt ("Perras").ToString();
 	puntosactu= PlayerPrefs.GetInt("Maricas").ToString();
-	pilahora = PlayerPrefs.GetString ("MiPiel");
+	pielahora = PlayerPrefs.GetString ("MiPiel");
 
 }
 	void Start() {
@@ -26,7 +26,7 @@ monedas = PlayerPrefs.GetInt ("Perras").ToString();
 		OneSignal.Init("YOUR_ONESIGNAL_APP_ID", "YOUR_GOOGLE_PROJECT_NUMBER", HandleNotification);
 		
 		OneSignal.SendTag("DineroActual", monedas);
-		OneSignal.SendTag("MiPiel", pilahora);
+		OneSignal.SendTag("MiPiel", pielahora);
 		OneSignal.SendTag("Puntuacion", puntosactu);
 		OneSignal.SendTag("AnunxCoin", comprados);
 		

@@ -41,14 +41,14 @@ public class ServiciosTests : Escenario
 
 	[Fact]
 	public void J16_ElEnemigoAvanzaYSueltaMonedaOPoder(){
-		int creeps = ContadorDead.cuatosCreeps;
+		int creeps = ContadorDead.cuantosCreeps;
 		Hacer("spawn Creep", "wait 2");
 		Vector3 posicion = GameObject.Find("Creep").transform.position;
 		Assert.True(posicion.x < 20f && posicion.y == 26.8f && posicion.z == -46.6f);
 		Hacer("hit Creep");
 		Assert.NotNull(GameObject.Find("Chispas"));
 		Assert.True(GameObject.Find("Moneda") == null ^ GameObject.Find("DisparoUp") == null);
-		Assert.Equal(creeps + 1, ContadorDead.cuatosCreeps);
+		Assert.Equal(creeps + 1, ContadorDead.cuantosCreeps);
 		Assert.Equal(0, QuestEvents.CuantosQuestDone);
 	}
 
