@@ -209,7 +209,7 @@ public class GestorLandia : MonoBehaviour
 
 
 		
-		StartCoroutine(FadeOutLevelLabel());
+		StartCoroutine(Fundido());
 		SwipeAnim.SetActive(false);
 		CamaSelec.SetActive(false);
 		CuboPlayer.SetActive(false);
@@ -299,7 +299,7 @@ public class GestorLandia : MonoBehaviour
 
 
 		
-		StartCoroutine(FadeOutLevelLabel());
+		StartCoroutine(Fundido());
 		Seguimiento.enabled=false;
 		CPlay.SetActive(true);
 		CHud.SetActive(false);
@@ -339,7 +339,7 @@ public class GestorLandia : MonoBehaviour
 
 	public void Estado(bool estatus){
 
-		StartCoroutine(FadeOutLevelLabel());
+		StartCoroutine(Fundido());
 
 
 		AComprar.SetActive(false);
@@ -389,7 +389,7 @@ public class GestorLandia : MonoBehaviour
 	
 	
 	
-	IEnumerator FadeOutLevelLabel()
+	IEnumerator Fundido()
 	{
 		ImagenFade.SetActive(true);
 		aFadear.enabled = true;
@@ -675,7 +675,7 @@ public class GestorLandia : MonoBehaviour
 		Fondo2.SetActive(true);
 		InstaLv.SetActive(true);
 
-		StartCoroutine(FadeOutLevelLabel());
+		StartCoroutine(Fundido());
 	}
 
 	public void StartPvp(){
@@ -881,7 +881,7 @@ public class GestorLandia : MonoBehaviour
 	
 	
 	public void aEscena(){
-		StartCoroutine(FadeOutLevelLabel());
+		StartCoroutine(Fundido());
 		CSettings.SetActive(false);
 		CGO.SetActive(false);
 		SwipeAnim.SetActive(false);
