@@ -18,14 +18,15 @@ public class GestorLandia : MonoBehaviour
 	
 	private int Rateado;
 	/// <summary>
-	/// contadorReset refills the shared ad counter, and contadorRates caps the frame rate in Awake.
+	/// contadorReset refills the shared ad counter, and contadorRates the rate prompt counter; it also
+	/// caps the frame rate in Awake.
 	/// </summary>
 	private const int contadorReset = 15;
 	private const int contadorRates = 30;
 	private static GestorLandia instance;
 	
-	public static int contadorAds = 15;
-	public static int Rates = 30;
+	public static int contadorAds = contadorReset;
+	public static int Rates = contadorRates;
 
 
 
@@ -225,9 +226,9 @@ public class GestorLandia : MonoBehaviour
 		ImagenPausa.SetActive(false);
 		siPAusa.enabled = false;
 		SuPausa = ImagenPausa.GetComponent<Image>();
-		Color Color = SuPausa.color;
-		Color.a = 0.5f;
-		SuPausa.color = Color;
+		Color color = SuPausa.color;
+		color.a = 0.5f;
+		SuPausa.color = color;
 		LoadShadow();
 	}
 
@@ -540,7 +541,7 @@ public class GestorLandia : MonoBehaviour
 
 	public static void ResetContRate(){
 
-		Rates = 30;
+		Rates = contadorRates;
 	}
 
 	public static void ResetCont(){
@@ -986,7 +987,7 @@ public class GestorLandia : MonoBehaviour
 	
 	public void Reset(){
 		// Static counters keep their values across this reload, while instance fields start fresh.
-		UnityEngine.SceneManagement.SceneManager.LoadScene (("PlayFast"));
+		UnityEngine.SceneManagement.SceneManager.LoadScene ("PlayFast");
 	}
 
 	public void Exit(){
